@@ -1,0 +1,11 @@
+// Stands in for Unity's UI.
+namespace UnityEngine.UI;
+
+public class Text : Component
+{
+    public string text;
+}
+
+public class Image : Component
+{
+}
