@@ -12,7 +12,7 @@ public static class Game
     static void Main()
     {
         Load();
-        for (var line = ""; !Application.quit && line != null; line = Console.ReadLine())
+        for (var line = ""; line != null; line = Application.quit ? null : Console.ReadLine())
         {
             try
             {
