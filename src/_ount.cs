@@ -81,7 +81,7 @@ public class Сount : MonoBehaviour
 
     public void Pause()
     {
-        if (!isPause)
+        if (!isPause && Time.timeScale > 0)
         {
             Pausemenu.SetActive(true);
             Time.timeScale = 0f;

@@ -34,7 +34,7 @@ public class conveyormove : MonoBehaviour
         if(timeTick % 80 == 0)
         {
             Rand = Random.Range(0, 4);
-            _enemypos = Instantiate(Boxes[Rand], Boxes[Rand].transform);
+            _enemypos = Instantiate(Boxes[Rand]);
             _enemypos.transform.position = new Vector3(0, 3, 8);
         }
     }

@@ -16,7 +16,7 @@ public class Object
         SceneManager.objects.Remove(obj as GameObject);
     }
 
-    public static GameObject Instantiate(GameObject original, Transform parent)
+    public static GameObject Instantiate(GameObject original)
     {
         var clone = new GameObject(original.name + "(Clone)");
         clone.components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList();

@@ -19,7 +19,7 @@ public class GameTests
     [Fact]
     public void FrozenUntilPlayThenBeltSpawnsAndDragCarries()
     {
-        Assert.Equal("Score: 1 | hearts 3 | PlayMenu | ", Run("wait 99"));
+        Assert.Equal("Score: 1 | hearts 3 | PlayMenu | ", Run("esc", "esc", "wait 99"));
         Assert.EndsWith("hearts 3 |  | ", Run("Play", "wait 78"));
         Assert.Matches(@"\| \w+Gamecube\(Clone\) <0, 3, 8>, \w+Gamecube\(Clone\) <3, 3, 8>$", Run("wait 81", "drag 3 0"));
         var belt = Game.With<conveyormove>()[0];
