@@ -25,9 +25,9 @@ public class conveyormove : MonoBehaviour
         rb.MovePosition(rbPosition);
 
         timeTick ++;
-        spowmBoxes();
+        spawnBoxes();
     }
-    void spowmBoxes()
+    void spawnBoxes()
     {
         // With the fixed step counter, a cube spawns every 80 physics steps; Random.Range(0, 4)
         // picks one of Boxes[0..3], so the array needs at least four entries.
