@@ -5,7 +5,7 @@ public class conveyormove : MonoBehaviour
     public Rigidbody rb;
     public Material mat;
     public float mspeed;
-    GameObject _enemypos;
+    GameObject newBox;
     public GameObject[] Boxes;
     private int Rand;
     private int timeTick = 0;
@@ -34,8 +34,8 @@ public class conveyormove : MonoBehaviour
         if(timeTick % 80 == 0)
         {
             Rand = Random.Range(0, 4);
-            _enemypos = Instantiate(Boxes[Rand]);
-            _enemypos.transform.position = new Vector3(0, 3, 8);
+            newBox = Instantiate(Boxes[Rand]);
+            newBox.transform.position = new Vector3(0, 3, 8);
         }
     }
 
