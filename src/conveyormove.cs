@@ -7,7 +7,6 @@ public class conveyormove : MonoBehaviour
     public float mspeed;
     GameObject newBox;
     public GameObject[] Boxes;
-    private int Rand;
     private int timeTick = 0;
 
     private void FixedUpdate()
@@ -33,8 +32,7 @@ public class conveyormove : MonoBehaviour
         // picks one of Boxes[0..3], so the array needs at least four entries.
         if(timeTick % 80 == 0)
         {
-            Rand = Random.Range(0, 4);
-            newBox = Instantiate(Boxes[Rand]);
+            newBox = Instantiate(Boxes[Random.Range(0, 4)]);
             newBox.transform.position = new Vector3(0, 3, 8);
         }
     }
